@@ -125,8 +125,7 @@ public class CardScript : MonoBehaviour
                 GlobalVar.waveNumber += 1;
                 GlobalVar.levelComplete = true;
                 
-                // The saved wave is one ahead of the in-memory waveNumber.
-                PlayerPrefs.SetInt("waveNumber", GlobalVar.waveNumber + 1);
+                PlayerPrefs.SetInt("waveNumber", GlobalVar.waveNumber);
 
                 // Every fifth wave, for example 5 or 10, changes zone and plays the fade.
                 if (GlobalVar.waveNumber % 5 == 0)

@@ -121,6 +121,7 @@ public class LevelCompleteScript : MonoBehaviour {
                     // returnToNormal runs before restartGame, so the cards are gone before
                     // canClick lets the player tap again.
                     restartGame();
+                    return;
 
 
 

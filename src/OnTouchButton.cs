@@ -126,6 +126,8 @@ public class OnTouchButton : MonoBehaviour {
             PlayerPrefs.SetInt("isMuted", 1);
 
         }
+        // Like BackButtonExit, clearing isGoingToShop lets a tap start the game again.
+        GlobalVar.isGoingToShop = false;
         GlobalVar.isClickedButton = true;
 
     }
@@ -219,7 +221,7 @@ public class OnTouchButton : MonoBehaviour {
         }
         else
         {
-            
+            MuteButtonEnter();
         }
 
     }

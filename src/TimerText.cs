@@ -118,9 +118,9 @@ public class TimerText : MonoBehaviour {
                 }
 
             }
-                // This check runs even when not playing; isCD keeps the intro timer from ending
-                // the game.
-                if (timerCountDown <= 0f && isCD == false)
+                // This check runs even when not playing, but only once per game over; isCD keeps
+                // the intro timer from ending the game.
+                if (timerCountDown <= 0f && isCD == false && GlobalVar.isGameOver == false)
                 {
                     gotext.textToDisplay = "FAILED GOAL " + GlobalVar.passedPapers.ToString() + "/" + GlobalVar.totalToPassPaper.ToString();
 

@@ -157,9 +157,9 @@ public class TouchScript : MonoBehaviour {
     void shootPaper(string stytle ="", bool isFever = false)
     {
 
-        // The card number is the last entry of cardItemList; it picks the texture and goes to the
-        // flying paper.
-        currentCardNumber = GlobalVar.cardItemList[GlobalVar.cardItemList.Count - 1];
+        // The card number is the stamped paper's entry of cardItemList; it picks the texture and
+        // goes to the flying paper.
+        currentCardNumber = GlobalVar.cardItemList[GlobalVar.currentLayer - 1];
         clone = Instantiate(paper, this.transform.position, transform.rotation);
         clone.AddComponent<flyingPaperScript>();
         
@@ -407,7 +407,7 @@ public class TouchScript : MonoBehaviour {
             if(GameOverCount >= 1f)
             {
                 GlobalVar.isMainMenuClicked = false;
-                SceneManager.LoadScene("mainGame"); // reload the level 
+                SceneManager.LoadScene("mainGame2"); // reload the level 
 
             }
 

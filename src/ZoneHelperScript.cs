@@ -72,8 +72,6 @@ public class ZoneHelperScript : MonoBehaviour
             canIncrement = true;
         }
 
-        GlobalVar.zoneProgress = 0;
-
         PlayerPrefs.SetInt("zoneProgress", GlobalVar.zoneProgress);
         currentProgress = GlobalVar.zoneProgress;
 
@@ -104,7 +102,7 @@ public class ZoneHelperScript : MonoBehaviour
         approveBoxBump.MainTexture = boxTexturesApprove[currentProgress];
         rejectBoxBump.MainTexture = boxTexturesReject[currentProgress];
 
-        approveStamp.material.SetTexture("_MainTex", boxTexturesApprove[currentProgress]);
+        approveBox.material.SetTexture("_MainTex", boxTexturesApprove[currentProgress]);
 
         rejectBox.material.SetTexture("_MainTex", boxTexturesReject[currentProgress]);
     }
