@@ -75,10 +75,14 @@ public static class Program
     {
         var lines = new List<string> { "scene: " + Engine.sceneName };
         var panels = new List<string>();
+        var stamps = new List<string>();
         foreach (GameObject shown in Engine.ActiveObjects())
         {
             if (shown.GetComponent<Text>() is Text text && text.color.a > 0.01f) lines.Add(shown.name + ": " + text.text.Replace("\n", " "));
             if (shown.GetComponent<Image>() is Image image) panels.Add(shown.name + (image.sprite != null ? " (" + image.sprite.name + ")" : ""));
+            if (shown.GetComponent<Slider>() is Slider slider) lines.Add(shown.name + ": " + slider.value.ToString("0.##", CultureInfo.InvariantCulture) + "/" + slider.maxValue);
+            if (shown.GetComponent<StampSetColor>() is StampSetColor stamp && (stamp.stampType == "approve" || stamp.stampType == "reject")
+                && shown.GetComponent<Renderer>().enabled) stamps.Add(shown.name);
             if (shown.GetComponent<createPaperStack>() != null) lines.Add(shown.name + ": " + shown.transform.childCount + " papers");
             if (shown.GetComponent<animateOnClick>() != null) lines.Add("pile: " + Enumerable.Range(0, shown.transform.childCount).Count(i => shown.transform.GetChild(i).gameObject.activeSelf) + " papers");
             if (shown.GetComponent<StampGameScript>() != null) lines.Add("stamp: " + shown.GetComponent<SpriteRenderer>().sprite?.name);
@@ -86,6 +90,7 @@ public static class Program
                 lines.Add(shown.name + " [" + string.Join(", ", menu.Draw()) + "] status: " + menu.Status);
         }
         if (panels.Count > 0) lines.Add("panels: " + string.Join(", ", panels));
+        if (stamps.Count > 0) lines.Add("stamps shown: " + string.Join(", ", stamps));
         if (GlobalVar.currentLayer >= 1 && GlobalVar.cardsMain.Count >= GlobalVar.currentLayer && GlobalVar.cardList.Count >= 1)
             lines.Add("top paper: " + Colour(GlobalVar.cardsMain[GlobalVar.currentLayer - 1].GetComponent<Renderer>().material.color));
         return string.Join(Environment.NewLine, lines);
