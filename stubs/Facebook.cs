@@ -20,16 +20,12 @@ namespace Facebook.Unity
 
     public interface IAccessTokenRefreshResult : IResult { }
 
-    public interface IAppLinkResult : IResult
-    {
-        string Url { get; }
-    }
+    public interface IAppLinkResult : IResult { }
 
     class Result : IAccessTokenRefreshResult, IAppLinkResult
     {
         public string Error { get; set; }
         public string RawResult { get; set; }
-        public string Url => "";
     }
 
     public static class FB

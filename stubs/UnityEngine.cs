@@ -144,8 +144,6 @@ namespace UnityEngine
             t = Math.Clamp(t, 0f, 1f);
             return a + (b - a) * t;
         }
-
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Vector2
@@ -173,8 +171,6 @@ namespace UnityEngine
             return new Color(from.r + (to.r - from.r) * t, from.g + (to.g - from.g) * t,
                 from.b + (to.b - from.b) * t, from.a + (to.a - from.a) * t);
         }
-
-        public override string ToString() => $"RGBA({r:0.00}, {g:0.00}, {b:0.00}, {a:0.00})";
     }
 
     public static class ColorUtility
@@ -289,10 +285,9 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static int errors;
         public static void Log(object message) => Console.Error.WriteLine(message);
         public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + message);
-        public static void LogError(object message) { errors++; Console.Error.WriteLine("Error: " + message); }
+        public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
     }
 
     // Saved as key=value lines in a plain file (PLAYERPREFS_FILE, or playerprefs.txt here).
@@ -323,7 +318,7 @@ namespace UnityEngine
         }
     }
 
-    public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+    public enum ScreenOrientation { Portrait }
 
     public static class Screen
     {
@@ -331,7 +326,7 @@ namespace UnityEngine
         public static ScreenOrientation orientation;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {
@@ -351,7 +346,7 @@ namespace UnityEngine
         public static void Vibrate() => Debug.Log("Handheld.Vibrate");
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsPlayer, LinuxPlayer, OSXPlayer, WindowsEditor }
+    public enum RuntimePlatform { Android, IPhonePlayer }
 
     public static class Application
     {
