@@ -136,6 +136,9 @@ public class GlobalVar : MonoBehaviour
         // Play starts at the top of a full 50-card pile, and RefreshPaperStack must run after
         // maxPaper is set.
         currentLayer = maxPaper;
+        cardList = new List<int>();
+        cardItemList = new List<int>();
+        cardFeverList = new List<bool>();
         RefreshPaperStack();
         
     }

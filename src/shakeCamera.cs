@@ -25,6 +25,7 @@ public class shakeCamera : MonoBehaviour {
     public void tryShaking()
     {
         isShaking = true;
+        counter = 0;
         // The random start picks which side the first swing goes to.
         directionToShake = Random.Range(0, 2);
         doAnimation();
@@ -44,8 +45,8 @@ public class shakeCamera : MonoBehaviour {
             directionToShake = 0;
         }
         
-        // Each swing calls doAnimation again when it ends; counter is never reset, so after the
-        // fifth swing every call just returns to x 0.
+        // Each swing calls doAnimation again when it ends; from the fifth call on, the camera
+        // returns to x 0 and the chain stops until tryShaking starts it again.
         if(counter >= 5){
             iTween.MoveTo(gameObject, iTween.Hash("x", 0, "y", targetVector.y, "z", targetVector.z, "time", targetTime ,
                 "easetype", "linear"));

@@ -72,6 +72,10 @@ public class JobTests : Play
         Assert.Null(Find("TapAnywhere"));
         Run("wait 1");
         Assert.NotNull(Find("TapAnywhere"));
+        Assert.Equal(0f, Find("Main Camera").transform.position.x);
+        Find("Main Camera").GetComponent<shakeCamera>().tryShaking();
+        Run("wait 0.02");
+        Assert.NotEqual(0f, Find("Main Camera").transform.position.x);
         Run("tap right");
         Assert.Equal("mainGame2", Engine.sceneName);
         Assert.False(GlobalVar.isGameOver);
