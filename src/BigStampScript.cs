@@ -11,7 +11,7 @@ public class BigStampScript : MonoBehaviour
 
     public Renderer smallStamp;
 
-    private bool canANimate;
+    private bool canAnimate;
     private bool doAnimationStamp;
 
     private float counterToHide;

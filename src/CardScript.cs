@@ -77,13 +77,13 @@ public class CardScript : MonoBehaviour
             theSlider.value = GlobalVar.passedPapers;
             if(GlobalVar.isFever)
             {
-                // Points equal scoreMultipler times waveNumber, doubled in fever; for example 1 *
+                // Points equal scoreMultiplier times waveNumber, doubled in fever; for example 1 *
                 // 3 * 2 = 6 in wave 3.
-                GlobalVar.playerScore += (GlobalVar.scoreMultipler * GlobalVar.waveNumber) * 2;
-                feedbackScoreText.popUp((GlobalVar.scoreMultipler * GlobalVar.waveNumber) * 2);
+                GlobalVar.playerScore += (GlobalVar.scoreMultiplier * GlobalVar.waveNumber) * 2;
+                feedbackScoreText.popUp((GlobalVar.scoreMultiplier * GlobalVar.waveNumber) * 2);
             }else{
-                GlobalVar.playerScore += (GlobalVar.scoreMultipler * GlobalVar.waveNumber);
-                feedbackScoreText.popUp((GlobalVar.scoreMultipler * GlobalVar.waveNumber));
+                GlobalVar.playerScore += (GlobalVar.scoreMultiplier * GlobalVar.waveNumber);
+                feedbackScoreText.popUp((GlobalVar.scoreMultiplier * GlobalVar.waveNumber));
             }
             if (GlobalVar.playerScore > PlayerPrefs.GetInt("highscore"))
             {

@@ -30,7 +30,7 @@ public class GlobalVar : MonoBehaviour
     public static bool levelComplete;
     public static bool isCountingDown;
     public static string isTransitioning;
-    public static int scoreMultipler;
+    public static int scoreMultiplier;
     public static int playerScore;
     public static int canVibrate;
 
@@ -41,7 +41,7 @@ public class GlobalVar : MonoBehaviour
     public static Color approvePaperColor, rejectPaperColor, approveStampColor,
     rejectStampColor, tableColor, backgroundColor;
     public Texture[] usedTexture;
-    public static Texture copyTextu;
+    public static Texture copyTexture;
     public static bool canClick;
     public static bool ButtonClicked;
     public Slider theSlider;
@@ -106,7 +106,7 @@ public class GlobalVar : MonoBehaviour
         isGoingToShop = false;
         ButtonClicked = false;
         canClick = true;
-        scoreMultipler = 1;
+        scoreMultiplier = 1;
         sliderMax = 0;
         playerScore = 0;
         isFever = false;
@@ -129,7 +129,7 @@ public class GlobalVar : MonoBehaviour
         isPlaying = false;
         levelComplete = false;
 
-        copyTextu = null;
+        copyTexture = null;
         isCountingDown = false;
         maxPaper = 50;
         Screen.orientation = ScreenOrientation.Portrait;

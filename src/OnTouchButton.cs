@@ -24,7 +24,7 @@ public class OnTouchButton : MonoBehaviour {
 
     private float counterToDisp;
 
-    private bool toCOuntDisp;
+    private bool toCountDisp;
 
     // Use this for initialization
     void Start () {
@@ -133,7 +133,7 @@ public class OnTouchButton : MonoBehaviour {
     }
 
 
-    void LeaderbaordEnter()
+    void LeaderboardEnter()
     {
         GlobalVar.isGoingToShop = true;
         GlobalVar.isClickedButton = true;
@@ -216,7 +216,7 @@ public class OnTouchButton : MonoBehaviour {
         else if(buttonType == "leaderboard")
         {
 
-            LeaderbaordEnter();
+            LeaderboardEnter();
 
         }
         else

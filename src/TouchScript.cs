@@ -154,7 +154,7 @@ public class TouchScript : MonoBehaviour {
     }
 
 
-    void shootPaper(string stytle ="", bool isFever = false)
+    void shootPaper(string style ="", bool isFever = false)
     {
 
         // The card number is the stamped paper's entry of cardItemList; it picks the texture and
@@ -217,7 +217,7 @@ public class TouchScript : MonoBehaviour {
             // currentCardNumber must be a valid index into loadedTexture.
             clone.GetComponent<Renderer>().material.SetTexture("_MainTex", loadedTexture[currentCardNumber]);
 
-            if (stytle == "approve")
+            if (style == "approve")
             {
                 targetVector = patternShotA.position;
                 clone.GetComponent<Renderer>().material.color = GlobalVar.approvePaperColor;
