@@ -188,7 +188,7 @@ public class TouchScript : MonoBehaviour {
                 clone.transform.eulerAngles = new Vector3(0, 180, 0);
 
                 iTween.MoveTo(clone, iTween.Hash("x", targetVector.x, "y", targetVector.y, "z", targetVector.z, "time", sendingTime,
-                    "oncompletetarget", clone, "oncomplete", "doSomething", "easetype", "linear"));
+                    "oncompletetarget", clone, "oncomplete", "flyToStack", "easetype", "linear"));
 
 
 
@@ -205,7 +205,7 @@ public class TouchScript : MonoBehaviour {
                 clone.transform.eulerAngles = new Vector3(0, 180, 0);
                 
                 iTween.MoveTo(clone, iTween.Hash("x", targetVector.x, "y", targetVector.y, "z", targetVector.z, "time", sendingTime,
-                "oncompletetarget", clone, "oncomplete", "doSomething", "easetype", "linear"));
+                "oncompletetarget", clone, "oncomplete", "flyToStack", "easetype", "linear"));
             }
 
             
@@ -226,9 +226,9 @@ public class TouchScript : MonoBehaviour {
                 clone.GetComponent<flyingPaperScript>().lastPos = patternShotAL; // to not avoid clutter
                 clone.GetComponent<flyingPaperScript>().flyingNumber = currentCardNumber;
                 clone.transform.eulerAngles = new Vector3(0, 180, 0);
-                // At the end of the 0.15 second flight, iTween calls doSomething on the clone.
+                // At the end of the 0.15 second flight, iTween calls flyToStack on the clone.
                 iTween.MoveTo(clone, iTween.Hash("x", targetVector.x, "y", targetVector.y, "z", targetVector.z, "time", sendingTime,
-                "oncompletetarget", clone, "oncomplete", "doSomething", "easetype", "linear"));
+                "oncompletetarget", clone, "oncomplete", "flyToStack", "easetype", "linear"));
             
             }
             else
@@ -242,7 +242,7 @@ public class TouchScript : MonoBehaviour {
                 clone.GetComponent<flyingPaperScript>().flyingNumber = currentCardNumber;
                 clone.transform.eulerAngles = new Vector3(0, 180, 0);
                 iTween.MoveTo(clone, iTween.Hash("x", targetVector.x, "y", targetVector.y, "z", targetVector.z, "time", sendingTime,
-                "oncompletetarget", clone, "oncomplete", "doSomething", "easetype", "linear"));
+                "oncompletetarget", clone, "oncomplete", "flyToStack", "easetype", "linear"));
             }
 
         }

@@ -13,7 +13,7 @@ public class flyingPaperScript : MonoBehaviour
     {
         
     }
-    private void de()
+    private void landOnStack()
     {
         // The paper is added before this object is destroyed; flyingNumber is passed as the
         // texture index.
@@ -24,8 +24,8 @@ public class flyingPaperScript : MonoBehaviour
     {
 
     }
-    private void doSomething(){
-        iTween.MoveTo(gameObject, iTween.Hash("x", lastPos.position.x, "y", lastPos.position.y, "z", lastPos.position.z, "time", 0.15f, "oncompletetarget", gameObject, "oncomplete", "de"));
+    private void flyToStack(){
+        iTween.MoveTo(gameObject, iTween.Hash("x", lastPos.position.x, "y", lastPos.position.y, "z", lastPos.position.z, "time", 0.15f, "oncompletetarget", gameObject, "oncomplete", "landOnStack"));
     }
 
     // Update is called once per frame
