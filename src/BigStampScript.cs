@@ -44,8 +44,7 @@ public class BigStampScript : MonoBehaviour
         // Position is copied in Update rather than in resetPos, so the move happens on the
         // following frame.
         if(resetPosition){
-            Vector3 toUse = stampLocation.position;
-            transform.position = toUse;
+            transform.position = stampLocation.position;
             resetPosition = false;
         }
     }

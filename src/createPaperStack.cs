@@ -62,7 +62,7 @@ public class createPaperStack : MonoBehaviour
         newPosL.y += 0.00015f;
         shotPatternL.localPosition = newPosL;
         shotPatternS.localPosition = newPosS;
-        stackedPaper = Instantiate(paperToStack, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        stackedPaper = Instantiate(paperToStack, new Vector3(0, 0, 0), Quaternion.identity);
         stackedPaper.transform.parent = gameObject.transform;
         stackedPaper.transform.localPosition = newPos;
         stackedPaper.transform.localScale = new Vector3(0.5366403f, 0.5366403f, 0.5366403f);
